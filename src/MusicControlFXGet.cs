@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This class has no behaviour.
+/// </summary>
+public class MusicControlFXGet : MonoBehaviour {
+	
+}
