@@ -36,9 +36,7 @@ public class ResetGameScript : MonoBehaviour {
 		dataReset.SetActive (true);
 		//Sets the preference values back to default again for sound and a first time load
 		PlayerPrefs.SetFloat("MusicVolume", 0.5f);
-		// Stored as an int, but the splash screen reads it as a string, which will not find an int
-		// value.
-		PlayerPrefs.SetInt("FirstTimeLoad", 1);
+		PlayerPrefs.SetString("FirstTimeLoad", "Not First Load");
 
 		//Waits and goes back to the settings screen
 		yield return new WaitForSeconds(1.5f);
