@@ -1,10 +1,8 @@
 // Engine stand-in: the object model of the Unity engine (UnityEngine) that the game's scripts use:
 // objects, components, the hierarchy, prefab copies, destroys and coroutines. It is not Unity;
 // only the called members are here, and Host.cs runs the frames.
-using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
