@@ -105,11 +105,24 @@ namespace UnityEngine
 
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
+		Vector2 bodyVelocity;
 		public float rotation;
 		public float angularVelocity;
 		public bool isKinematic;
 		public bool fixedAngle;
+
+		/// <summary>As in the engine, a velocity that is not a finite number is refused with an error and the old one kept.</summary>
+		public Vector2 velocity
+		{
+			get { return bodyVelocity; }
+			set
+			{
+				if (float.IsFinite(value.x) && float.IsFinite(value.y))
+					bodyVelocity = value;
+				else
+					Debug.LogError("Rigidbody2D.velocity assign attempt for '" + name + "' is not valid. Input velocity is { " + value.x + ", " + value.y + " }.");
+			}
+		}
 
 		/// <summary>A body of mass 1 takes one physics step of the torque or force.</summary>
 		public void AddTorque(float torque) { angularVelocity += torque * Time.fixedDeltaTime; }

@@ -182,7 +182,7 @@ public class DeathTests : EngineTest
 		Assert.Equal(new[] { "GAME_OVER_ZONE_ID" }, Advertisement.Shown);
 	}
 
-	static PauseMenu Pause()
+	internal static PauseMenu Pause()
 	{
 		Host.OpenLevel("Level_2");
 		Live<Button>("PauseButton");

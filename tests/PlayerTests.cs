@@ -126,8 +126,9 @@ public class PlayerTests : EngineTest
 	}
 
 	[Fact]
-	public void ThePlayerRidesAMovingPlatformWhileOnIt()
+	public void ThePlayerRidesAMovingPlatformWhileOnItAndAfterAPause()
 	{
+		PauseMenu pause = DeathTests.Pause();
 		CharacterControlScript player = Player(4);
 		Rigidbody2D body = player.GetComponent<Rigidbody2D>();
 		var platform = Live<Rigidbody2D>("Platform");
@@ -138,6 +139,16 @@ public class PlayerTests : EngineTest
 		Touch(stay, player.GetComponent<Collider2D>());
 		Assert.True(CharacterControlScript.playerOnPlatform);
 		Run(0.15f);
+		Assert.True(PlayerStay.currVel.x > 0);
+		Assert.Equal(PlayerStay.currVel.x, body.velocity.x, 4);
+
+		pause.PauseMenuCanvas();
+		Run(0.2f);
+		pause.Resume();
+		Run(0.05f);
+		Assert.True(float.IsFinite(player.transform.position.x));
+		Run(0.15f);
+		Assert.True(float.IsFinite(player.transform.position.x));
 		Assert.True(PlayerStay.currVel.x > 0);
 		Assert.Equal(PlayerStay.currVel.x, body.velocity.x, 4);
 
