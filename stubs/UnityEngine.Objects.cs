@@ -91,7 +91,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		internal GameObject Root { get { return transform.parent == null ? this : transform.parent.gameObject.Root; } }
-		internal bool InScene { get { return !destroyed && !Root.isAsset; } }
+		internal bool ActiveInScene { get { return !destroyed && !Root.isAsset && activeInHierarchy; } }
 
 		/// <summary>Activating an object wakes the components that have not had Awake yet.</summary>
 		public void SetActive(bool value)
@@ -109,7 +109,7 @@ namespace UnityEngine
 			component.owner = this;
 			components.Add(component);
 			var behaviour = component as MonoBehaviour;
-			if (behaviour != null && InScene && activeInHierarchy)
+			if (behaviour != null && ActiveInScene)
 				Host.Awake(behaviour);
 			return component;
 		}

@@ -203,7 +203,7 @@ namespace UnityEngine
 		{
 			var found = new List<Collider2D>();
 			foreach (GameObject go in Host.objects)
-				if (go.InScene && go.activeInHierarchy && (layerMask & 1 << go.layer) != 0)
+				if (go.ActiveInScene && (layerMask & 1 << go.layer) != 0)
 					foreach (Component c in go.components)
 					{
 						Vector2 min, max;
