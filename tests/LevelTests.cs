@@ -62,7 +62,7 @@ public class LevelTests : EngineTest
 		Assert.Equal("DUNGEON 29", Title("BonusLevel_3").text);
 	}
 
-	static PlayerRespawn DeathCount()
+	internal static PlayerRespawn DeathCount()
 	{
 		return Wake(Make("DeathCount", "LivesLeft").AddComponent<PlayerRespawn>());
 	}

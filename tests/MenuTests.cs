@@ -129,13 +129,6 @@ public class MenuTests : EngineTest
 		Assert.Equal("Level_Tutorial", Press(Settings, s => s.TutorialScreen()));
 	}
 
-	static AudioSource MenuMusic()
-	{
-		var music = Live<AudioSource>("MenuMusicObject");
-		music.gameObject.AddComponent<MusicMenuControl>();
-		return music;
-	}
-
 	static MusicControlSet MusicPage()
 	{
 		var page = Make("MusicPage").AddComponent<MusicControlSet>();
@@ -148,7 +141,7 @@ public class MenuTests : EngineTest
 	public void MusicPageShowsAndSavesTheVolumeAndKeepsTheVibrationChoice()
 	{
 		PlayerPrefs.SetFloat("MusicVolume", 0.3f);
-		AudioSource music = MenuMusic();
+		AudioSource music = StoryTests.MenuMusic().GetComponent<AudioSource>();
 		MusicControlSet page = MusicPage();
 		Assert.Equal(0.3f, page.musicVolume.value);
 		Assert.Equal("False", PlayerPrefs.GetString("Vibration"));
@@ -177,7 +170,7 @@ public class MenuTests : EngineTest
 	public void ResetWipesTheSaveAndAChosenVolumeSurvivesTheNextLaunch()
 	{
 		PlayerPrefs.SetInt("CubeCount", 5);
-		MenuMusic();
+		StoryTests.MenuMusic();
 		ResetGameScript reset = ResetScreen();
 		reset.ResetData();
 		Assert.Null(GameObject.Find("MenuMusicObject"));

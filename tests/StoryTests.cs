@@ -57,7 +57,7 @@ public class StoryTests : EngineTest
 	{
 		Host.OpenLevel("Ending");
 		Live<AudioSource>("MenuMusicObject");
-		Wake(Make("DeathCount", "LivesLeft").AddComponent<PlayerRespawn>());
+		LevelTests.DeathCount();
 		Live<Camera>("MainCamera", "MainCamera");
 		var ending = Make("EndingObject").AddComponent<EndingScript>();
 		ending.canvasEnding = new GameObject("EndingCanvas");
@@ -109,7 +109,7 @@ public class StoryTests : EngineTest
 		Assert.Equal("Credits", Level);
 	}
 
-	static MusicMenuControl MenuMusic()
+	internal static MusicMenuControl MenuMusic()
 	{
 		var music = Make("MenuMusicObject").AddComponent<MusicMenuControl>();
 		music.gameObject.AddComponent<AudioSource>();
