@@ -20,10 +20,10 @@ public class DeathWallMoveScript : MonoBehaviour {
 	{
 		Debug.DrawLine (start.position, end.position, Color.green);
 
-		// Uses fixedDeltaTime inside Update, so the distance per frame does not depend on frame
-		// rate. At speed 5 with a 0.02 fixed step, each frame moves 0.1 units.
-		var step = speed * Time.fixedDeltaTime;
-        var stepGate = startGateSpeed * Time.fixedDeltaTime; 
+		// Uses the frame's deltaTime, so the distance per second does not depend on frame rate.
+		// At speed 5, a 0.02 second frame moves 0.1 units.
+		var step = speed * Time.deltaTime;
+        var stepGate = startGateSpeed * Time.deltaTime; 
 
 		// Exact equality works here because MoveTowards lands exactly on the target once the
 		// remaining distance is shorter than one step.

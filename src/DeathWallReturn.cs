@@ -22,7 +22,7 @@ public class DeathWallReturn : MonoBehaviour {
 		if (isDead == true)
 		{
 			speed = 15;
-			var step = speed * Time.fixedDeltaTime;
+			var step = speed * Time.deltaTime;
 			gameObject.transform.parent.position = Vector3.MoveTowards(gameObject.transform.parent.position, start.position, step);
 			if (gameObject.transform.parent.position == start.position)
 			{

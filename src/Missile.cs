@@ -42,9 +42,8 @@ public class Missile : MonoBehaviour {
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 // Turning off fixedAngle lets the body spin from the force.
                 missileRigidBody2D.fixedAngle = false;
-                // The second argument is a position, so forceDir, an offset from the missile, is
-                // used here as a world point.
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                // The force is applied at the missile's own position, the point of the explosion.
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 // The 0.25 second delay leaves the knockback visible before the body is removed.
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
             }
@@ -54,7 +53,7 @@ public class Missile : MonoBehaviour {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
             }
 
@@ -63,7 +62,7 @@ public class Missile : MonoBehaviour {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
             }
 
@@ -72,7 +71,7 @@ public class Missile : MonoBehaviour {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
             }
 
@@ -81,7 +80,7 @@ public class Missile : MonoBehaviour {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
             }
 
@@ -90,7 +89,7 @@ public class Missile : MonoBehaviour {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 // Enemy weapons are removed at once, with no delay.
                 Destroy(missileRigidBody2D.transform.gameObject); //Destroy the enemies
             }
@@ -101,7 +100,7 @@ public class Missile : MonoBehaviour {
                 wazeerDeathCount = PlayerPrefs.GetFloat("WazeerDeathCount");
 
                 Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
-                missileRigidBody2D.AddForceAtPosition(missileForce, forceDir);
+                missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 wazeerDeathCount++;
                 PlayerPrefs.SetFloat("WazeerDeathCount", wazeerDeathCount);
 

@@ -50,6 +50,7 @@ public class MusicIntroScript : MonoBehaviour
         if (Application.loadedLevelName == "Level_1")
         {
             DestroyImmediate(gameObject);
+            return;
         }
 
         // Once the final melody is playing, the other two are kept silent every frame.

@@ -34,7 +34,7 @@ public class PlayerRespawn : MonoBehaviour {
 		// Lives taken away when the player has died
 		if (life == true) {
 			//Changes the number of lives according to the value
-			if(lives <= noOfLives) {
+			if(lives < noOfLives) {
 				// Counts deaths up to noOfLives. With 3 lives the third death reaches 3 and starts
 				// the reload.
 				lives = lives+1;

@@ -134,6 +134,12 @@ public class DeathTests : EngineTest
 		Assert.Null(GameObject.Find("EndingMusicObject"));
 		Assert.Null(GameObject.Find("Snail"));
 		Assert.Equal("Ending", Level);
+
+		snail = DeathLevel("Ending");
+		Touch(snail, PlayerBody);
+		Assert.Equal(0, Lives.livesLeft);
+		Run(3.1f);
+		Assert.Null(GameObject.Find("Snail"));
 	}
 
 	static GameOver GameOverScreen()

@@ -62,10 +62,13 @@ public class MechanicsTests : EngineTest
 		Assert.Equal(5, wall.speed);
 		Assert.True(wall.transform.position.x > 0);
 		Assert.True(wall.deathStartGate.transform.position.y < 5);
+		float x = wall.transform.position.x;
+		Host.Run(0.5f, 1 / 30f);
+		Assert.Equal(x + 2.5f, wall.transform.position.x, 3);
 
 		StepUntil(() => wall.isEnd);
 		Assert.Equal(10, wall.speed);
-		Assert.Equal(9.9f, wall.transform.position.x, 3);
+		Assert.Equal(9.75f, wall.transform.position.x, 3);
 		StepUntil(() => wall.transform.position == wall.start.position);
 		Assert.Equal(0, wall.speed);
 		Run(2.6f);
@@ -83,7 +86,7 @@ public class MechanicsTests : EngineTest
 		float reached = wall.transform.position.x;
 		Touch(wall.GetComponentInChildren<DeathWallReturn>(), Player());
 		Host.Step(0.05f);
-		Assert.Equal(reached - 0.2f, wall.transform.position.x, 4);
+		Assert.Equal(reached - 0.5f, wall.transform.position.x, 4);
 		StepUntil(() => wall.speed == 0);
 		Assert.Equal(0, wall.transform.position.x);
 		Run(0.5f);
