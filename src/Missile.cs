@@ -39,7 +39,6 @@ public class Missile : MonoBehaviour {
             if (missileRigidBody2D != null && missileRigidBody2D.tag == "Spear")
             {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 // Turning off fixedAngle lets the body spin from the force.
                 missileRigidBody2D.fixedAngle = false;
                 // The force is applied at the missile's own position, the point of the explosion.
@@ -51,7 +50,6 @@ public class Missile : MonoBehaviour {
             if (missileRigidBody2D != null && missileRigidBody2D.tag == "Sword")
             {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
                 missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
@@ -60,7 +58,6 @@ public class Missile : MonoBehaviour {
             if (missileRigidBody2D != null && missileRigidBody2D.tag == "Mace")
             {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
                 missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
@@ -69,7 +66,6 @@ public class Missile : MonoBehaviour {
             if (missileRigidBody2D != null && missileRigidBody2D.tag == "Axe")
             {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
                 missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
@@ -78,7 +74,6 @@ public class Missile : MonoBehaviour {
             if (missileRigidBody2D != null && missileRigidBody2D.tag == "BowArrow")
             {
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
                 missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 Destroy(missileRigidBody2D.transform.gameObject, 0.25f); //Destroy the enemies
@@ -87,7 +82,6 @@ public class Missile : MonoBehaviour {
             if (missileRigidBody2D != null && missileRigidBody2D.tag == "EnemyWeapons")
             {              
                 //look at this for more detail : http://docs.unity3d.com/ScriptReference/Rigidbody.AddExplosionForce.html
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.fixedAngle = false;
                 missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 // Enemy weapons are removed at once, with no delay.
@@ -99,7 +93,6 @@ public class Missile : MonoBehaviour {
             {
                 wazeerDeathCount = PlayerPrefs.GetFloat("WazeerDeathCount");
 
-                Vector3 forceDir = missileRigidBody2D.transform.position - transform.position;
                 missileRigidBody2D.AddForceAtPosition(missileForce, transform.position);
                 wazeerDeathCount++;
                 PlayerPrefs.SetFloat("WazeerDeathCount", wazeerDeathCount);
