@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class LifeUI : MonoBehaviour {
 
-    private int lifeFloat;
+    private int livesLeft;
     private Text lifeText;
 
     void Start()
@@ -18,7 +18,7 @@ public class LifeUI : MonoBehaviour {
     {
         // This lookup runs every frame, so "DeathCount" must exist with a PlayerRespawn for the
         // whole life of the scene.
-        lifeFloat = GameObject.Find("DeathCount").GetComponent<PlayerRespawn>().livesLeft;
-        lifeText.text = "" + lifeFloat;
+        livesLeft = GameObject.Find("DeathCount").GetComponent<PlayerRespawn>().livesLeft;
+        lifeText.text = "" + livesLeft;
     }
 }
