@@ -11,7 +11,7 @@ public class LevelEndUIScript : MonoBehaviour {
 
 	public GameObject levelEndCubeUI;
 	private string nextLevelName;
-	private int bounsLifeCount;
+	private int bonusLifeCount;
 	public GameObject ShareReplayButton;
 	
 	/// <summary>
@@ -40,7 +40,7 @@ public class LevelEndUIScript : MonoBehaviour {
 		
 		// Read once in Awake. Every bonus block below writes this same snapshot plus one, so each
 		// grant is based on the count as it stood when the panel woke.
-		bounsLifeCount = PlayerPrefs.GetInt ("New_Life_Count");
+		bonusLifeCount = PlayerPrefs.GetInt ("New_Life_Count");
 		
 		// Each numbered level shows the cube icon only if its "Level_N_Cube" flag is exactly 1. A
 		// missing key reads back as 0, so the icon stays hidden. Image and Button are enabled
@@ -139,7 +139,7 @@ public class LevelEndUIScript : MonoBehaviour {
 			// after replaying the stage adds nothing. For example, a stored count of 3 becomes 4
 			// on the first clear and stays 4 on later clears.
 			if (PlayerPrefs.GetInt("Bonus_Life_Count_1") != 1){
-				PlayerPrefs.SetInt("New_Life_Count", bounsLifeCount+1);
+				PlayerPrefs.SetInt("New_Life_Count", bonusLifeCount+1);
 				PlayerPrefs.SetInt("Bonus_Life_Count_1", 1);
 				}
 			}
@@ -147,7 +147,7 @@ public class LevelEndUIScript : MonoBehaviour {
 			levelEndCubeUI.GetComponent <Image> ().enabled = true; 
 			
 			if (PlayerPrefs.GetInt("Bonus_Life_Count_2") != 1){
-				PlayerPrefs.SetInt("New_Life_Count", bounsLifeCount+1);
+				PlayerPrefs.SetInt("New_Life_Count", bonusLifeCount+1);
 				PlayerPrefs.SetInt("Bonus_Life_Count_2", 1);
 				}
 			}
@@ -155,7 +155,7 @@ public class LevelEndUIScript : MonoBehaviour {
 			levelEndCubeUI.GetComponent <Image> ().enabled = true; 
 			
 			if (PlayerPrefs.GetInt("Bonus_Life_Count_3") != 1){
-				PlayerPrefs.SetInt("New_Life_Count", bounsLifeCount+1);
+				PlayerPrefs.SetInt("New_Life_Count", bonusLifeCount+1);
 				PlayerPrefs.SetInt("Bonus_Life_Count_3", 1);
 				}
 			}		
@@ -163,7 +163,7 @@ public class LevelEndUIScript : MonoBehaviour {
 			levelEndCubeUI.GetComponent <Image> ().enabled = true; 
 			
 			if (PlayerPrefs.GetInt("Bonus_Life_Count_4") != 1){
-				PlayerPrefs.SetInt("New_Life_Count", bounsLifeCount+1);
+				PlayerPrefs.SetInt("New_Life_Count", bonusLifeCount+1);
 				PlayerPrefs.SetInt("Bonus_Life_Count_4", 1);
 				}
 			}
