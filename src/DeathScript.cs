@@ -13,7 +13,7 @@ public class DeathScript : MonoBehaviour {
 	public GameObject pauseButton; //Invokes the Pause Button
 	public GameObject playerBlock; //A reference to the player
 	public GameObject playerDeathAnimation; //Instantiates an animation prefab at the player's location
-	private GameObject extraLife; //Invokes an instance of ExtraLifeRewardGUI
+	private GameObject extraLife; //Invokes an instance of ExtraLifeAd
 	private PlayerRespawn playerLifeCount; //A reference to the lives counter
 	
 	//Vibration
